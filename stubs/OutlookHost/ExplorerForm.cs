@@ -30,9 +30,10 @@ namespace OutlookHost
             Text = "Posteingang - Outlook-Ersatz";
             Size = new Size(900, 560);
 
-            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 200 };
+            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
             split.Panel1.Controls.Add(folders);
             split.Panel2.Controls.Add(items);
+            items.Columns.Add("Art", 60);
             items.Columns.Add("Betreff", 300);
             items.Columns.Add("Unterhaltung", 260);
             items.Columns.Add("Beginn", 140);
@@ -43,13 +44,18 @@ namespace OutlookHost
             Controls.Add(split);
             Controls.Add(backstage);
             Controls.Add(toolStrip);
+            split.SplitterDistance = 200;
 
             MapiStore store = (MapiStore)host.Application.Session.MAPIOBJECT;
             AddFolders(folders.Nodes, store.Folders);
             folders.AfterSelect += (s, e) => { explorer.CurrentFolder = (Outlook.MAPIFolder)e.Node.Tag; FillItems(); };
             items.SelectedIndexChanged += (s, e) => explorer.Selection = new Outlook.Selection(items.SelectedItems.Cast<ListViewItem>().Select(i => i.Tag));
-            Activated += (s, e) => FillItems();
-            store.Displayed += item => new InspectorForm((Outlook.OutlookItem)item).Show(this);
+            store.Displayed += item =>
+            {
+                InspectorForm inspector = new InspectorForm((Outlook.OutlookItem)item);
+                inspector.FormClosed += (s, e) => FillItems();
+                inspector.Show(this);
+            };
 
             BuildBackstage();
             BuildContextMenu();
@@ -77,7 +83,8 @@ namespace OutlookHost
             foreach (Outlook.OutlookItem item in explorer.CurrentFolder.Items)
             {
                 Outlook.AppointmentItem appointment = item as Outlook.AppointmentItem;
-                ListViewItem row = new ListViewItem(new[] { item.Subject, item.ConversationTopic, appointment == null ? "" : appointment.Start.ToString("g") });
+                string kind = item is Outlook.PostItem ? "Beitrag" : appointment == null ? "Mail" : "Termin";
+                ListViewItem row = new ListViewItem(new[] { kind, item.Subject, item.ConversationTopic, appointment == null ? "" : appointment.Start.ToString("g") });
                 row.Tag = item;
                 items.Items.Add(row);
                 row.Selected = selected.Contains(item.EntryID);
@@ -89,6 +96,7 @@ namespace OutlookHost
         private void ShowBackstage(bool show)
         {
             if (show) foreach (string id in refreshers.Keys.Except(menuIds)) refreshers[id]();
+            else FillItems();
             backstage.Visible = show;
             backstage.BringToFront();
         }

@@ -16,6 +16,8 @@ namespace OutlookHost
             Outlook.Application application = new Outlook.Application();
             Mailbox.Load(application, mailbox);
             System.Windows.Forms.Application.EnableVisualStyles();
+            // Like Outlook, the host shows an add-in's error and goes on running.
+            System.Windows.Forms.Application.ThreadException += (s, e) => new System.Windows.Forms.ThreadExceptionDialog(e.Exception).ShowDialog();
             AddInHost host = new AddInHost(application, Assembly.Load("SoldaNia"));
             System.Windows.Forms.Application.Run(new ExplorerForm(host));
         }
