@@ -71,18 +71,10 @@ namespace Microsoft.Office.Interop.Outlook
         public MAPIFolder CurrentFolder { get; set; }
     }
 
-    public class Selection : IEnumerable
+    public class Selection : ItemCollection
     {
-        private readonly List<object> items;
-
-        public Selection(IEnumerable<object> items)
+        public Selection(IEnumerable<object> items) : base(items)
         {
-            this.items = items.ToList();
-        }
-
-        public int Count
-        {
-            get { return items.Count; }
         }
 
         public object this[int Index]
@@ -96,11 +88,6 @@ namespace Microsoft.Office.Interop.Outlook
             return new Selection(items.OfType<OutlookItem>()
                 .GroupBy(item => item.ConversationTopic)
                 .Select(conversation => (object)new ConversationHeader(conversation.First().Message.Store, conversation.Key)));
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return items.GetEnumerator();
         }
     }
 
@@ -124,11 +111,18 @@ namespace Microsoft.Office.Interop.Outlook
         }
     }
 
-    public class SimpleItems : IEnumerable
+    public class SimpleItems : ItemCollection
     {
-        private readonly List<object> items;
+        internal SimpleItems(IEnumerable<object> items) : base(items)
+        {
+        }
+    }
 
-        internal SimpleItems(IEnumerable<object> items)
+    public abstract class ItemCollection : IEnumerable
+    {
+        protected readonly List<object> items;
+
+        protected ItemCollection(IEnumerable<object> items)
         {
             this.items = items.ToList();
         }

@@ -21,6 +21,8 @@ namespace OutlookHost
         private readonly FlowLayoutPanel backstage = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Visible = false, AutoScroll = true };
         private readonly Dictionary<string, Action> refreshers = new Dictionary<string, Action>();
         private readonly List<string> menuIds = new List<string>();
+        // An edit box's change is handed on when it loses the focus or the backstage is left.
+        private readonly List<Action> editCommits = new List<Action>();
         private bool refreshing;
 
         public ExplorerForm(AddInHost host)
@@ -96,7 +98,11 @@ namespace OutlookHost
         private void ShowBackstage(bool show)
         {
             if (show) foreach (string id in refreshers.Keys.Except(menuIds)) refreshers[id]();
-            else FillItems();
+            else
+            {
+                editCommits.ForEach(commit => commit());
+                FillItems();
+            }
             backstage.Visible = show;
             backstage.BringToFront();
         }
@@ -121,7 +127,9 @@ namespace OutlookHost
                         case "editBox":
                             TextBox textBox = new TextBox { Width = 300 };
                             refreshers[id] = () => Refresh(() => textBox.Text = (string)host.Invoke(id, "getText", explorer));
-                            textBox.Validated += (s, e) => host.Invoke(id, "onChange", explorer, textBox.Text);
+                            Action commit = () => host.Invoke(id, "onChange", explorer, textBox.Text);
+                            editCommits.Add(commit);
+                            textBox.Validated += (s, e) => commit();
                             backstage.Controls.Add(new Label { Text = label, AutoSize = true });
                             backstage.Controls.Add(textBox);
                             break;

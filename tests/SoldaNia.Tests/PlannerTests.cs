@@ -52,6 +52,7 @@ namespace SoldaNia.Tests
         public void LoadMakesTheTemplateFolderOnceAndRestoresThePatternSavedOnClose()
         {
             Schichtplan first = Load();
+            Assert.StartsWith("Schichtplaner", Control(first, "richTextBox1").Text);
             Control(first, "tBMuster").Text = "FR,,SP";
             TestOutlook.Call(first, "Schichtplan_FormClosing", first, new FormClosingEventArgs(CloseReason.UserClosing, false));
             Settings.Default.Reload();
