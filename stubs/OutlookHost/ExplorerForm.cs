@@ -49,7 +49,6 @@ namespace OutlookHost
             split.SplitterDistance = 200;
 
             MapiStore store = (MapiStore)host.Application.Session.MAPIOBJECT;
-            AddFolders(folders.Nodes, store.Folders);
             folders.AfterSelect += (s, e) => { explorer.CurrentFolder = (Outlook.MAPIFolder)e.Node.Tag; FillItems(); };
             items.SelectedIndexChanged += (s, e) => explorer.Selection = new Outlook.Selection(items.SelectedItems.Cast<ListViewItem>().Select(i => i.Tag));
             store.Displayed += item =>
@@ -62,16 +61,27 @@ namespace OutlookHost
             BuildBackstage();
             BuildContextMenu();
             host.ControlInvalidated += id => { if (refreshers.ContainsKey(id)) refreshers[id](); };
-            folders.SelectedNode = folders.Nodes[0];
+            FillFolders();
         }
 
-        private void AddFolders(TreeNodeCollection nodes, IEnumerable<Outlook.MAPIFolder> level)
+        // Refills the folder tree (the planner adds a folder) and selects the current folder again.
+        private void FillFolders()
+        {
+            Outlook.MAPIFolder current = explorer.CurrentFolder;
+            folders.Nodes.Clear();
+            AddFolders(folders.Nodes, ((MapiStore)host.Application.Session.MAPIOBJECT).Folders, current);
+            if (folders.SelectedNode == null) folders.SelectedNode = folders.Nodes[0];
+            folders.ExpandAll();
+        }
+
+        private void AddFolders(TreeNodeCollection nodes, IEnumerable<Outlook.MAPIFolder> level, Outlook.MAPIFolder current)
         {
             foreach (Outlook.MAPIFolder folder in level)
             {
                 TreeNode node = nodes.Add(folder.Name);
                 node.Tag = folder;
-                AddFolders(node.Nodes, folder.Folders);
+                if (folder == current) folders.SelectedNode = node;
+                AddFolders(node.Nodes, folder.Folders, current);
             }
         }
 
@@ -101,7 +111,7 @@ namespace OutlookHost
             else
             {
                 editCommits.ForEach(commit => commit());
-                FillItems();
+                FillFolders();
             }
             backstage.Visible = show;
             backstage.BringToFront();
