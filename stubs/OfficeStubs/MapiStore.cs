@@ -87,15 +87,18 @@ namespace OfficeStubs
     {
         internal const string SubjectPrefixTag = "http://schemas.microsoft.com/mapi/proptag/0x003D001F";
         private static readonly Regex prefixPattern = new Regex(@"^\p{L}{1,3}: ");
-        internal readonly MapiStore Store;
-        internal MAPIFolder Folder;
+        internal readonly MAPIFolder Folder;
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
-        internal StoreMessage(MapiStore store, MAPIFolder folder, string messageClass)
+        internal StoreMessage(MAPIFolder folder, string messageClass)
         {
-            Store = store;
             Folder = folder;
             properties["MessageClass"] = messageClass;
+        }
+
+        internal MapiStore Store
+        {
+            get { return Folder.Store; }
         }
 
         internal string EntryID { get; private set; }

@@ -41,7 +41,7 @@ namespace Microsoft.Office.Interop.Outlook
         {
             MAPIFolder folder = explorer.CurrentFolder ?? session.GetDefaultFolder(OlDefaultFolders.olFolderDrafts);
             string messageClass = ItemType == OlItemType.olPostItem ? "IPM.Post" : "IPM.Note";
-            return OutlookItem.Wrap(new StoreMessage((MapiStore)session.MAPIOBJECT, folder, messageClass));
+            return OutlookItem.Wrap(new StoreMessage(folder, messageClass));
         }
     }
 
@@ -236,7 +236,7 @@ namespace Microsoft.Office.Interop.Outlook
         // A new item of the given class in this folder; it is among the folder's items once saved.
         public object Add(object Type)
         {
-            return OutlookItem.Wrap(new StoreMessage(folder.Store, folder, (string)Type));
+            return OutlookItem.Wrap(new StoreMessage(folder, (string)Type));
         }
 
         public IEnumerator GetEnumerator()

@@ -80,7 +80,7 @@ namespace Redemption
 
         public RDOMail Add(object Type)
         {
-            return RDOMail.Wrap(new StoreMessage(folder.Store, folder, (string)Type));
+            return RDOMail.Wrap(new StoreMessage(folder, (string)Type));
         }
 
         // The items a restriction ("SELECT ... where ... ORDER BY ...") selects, in its order.

@@ -16,6 +16,7 @@ namespace OutlookHost
     {
         private readonly AddInHost host;
         private readonly Outlook.Explorer explorer;
+        private readonly MapiStore store;
         private readonly TreeView folders = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
         private readonly ListView items = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
         private readonly FlowLayoutPanel backstage = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Visible = false, AutoScroll = true };
@@ -29,6 +30,7 @@ namespace OutlookHost
         {
             this.host = host;
             explorer = host.Application.ActiveExplorer();
+            store = (MapiStore)host.Application.Session.MAPIOBJECT;
             Text = "Posteingang - Outlook-Ersatz";
             Size = new Size(900, 560);
 
@@ -48,9 +50,8 @@ namespace OutlookHost
             Controls.Add(toolStrip);
             split.SplitterDistance = 200;
 
-            MapiStore store = (MapiStore)host.Application.Session.MAPIOBJECT;
             folders.AfterSelect += (s, e) => { explorer.CurrentFolder = (Outlook.MAPIFolder)e.Node.Tag; FillItems(); };
-            items.SelectedIndexChanged += (s, e) => explorer.Selection = new Outlook.Selection(items.SelectedItems.Cast<ListViewItem>().Select(i => i.Tag));
+            items.SelectedIndexChanged += (s, e) => SelectionChanged();
             store.Displayed += item =>
             {
                 InspectorForm inspector = new InspectorForm((Outlook.OutlookItem)item);
@@ -69,7 +70,7 @@ namespace OutlookHost
         {
             Outlook.MAPIFolder current = explorer.CurrentFolder;
             folders.Nodes.Clear();
-            AddFolders(folders.Nodes, ((MapiStore)host.Application.Session.MAPIOBJECT).Folders, current);
+            AddFolders(folders.Nodes, store.Folders, current);
             if (folders.SelectedNode == null) folders.SelectedNode = folders.Nodes[0];
             folders.ExpandAll();
         }
@@ -102,6 +103,12 @@ namespace OutlookHost
                 row.Selected = selected.Contains(item.EntryID);
             }
             items.EndUpdate();
+            SelectionChanged();
+        }
+
+        // The selected rows' items are the explorer's selection.
+        private void SelectionChanged()
+        {
             explorer.Selection = new Outlook.Selection(items.SelectedItems.Cast<ListViewItem>().Select(i => i.Tag));
         }
 
