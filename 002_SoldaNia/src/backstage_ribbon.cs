@@ -135,6 +135,7 @@ namespace SoldaNia
                                         FormChangeSubject formChangeSubject = new FormChangeSubject(oldConversationTopic, listofSubjects);
                                         formChangeSubject.ShowDialog();
                                         result = formChangeSubject.Result;
+                                        formChangeSubject.Dispose();
                                     }
                                     bFirst = false;
                                     if (result != oldConversationTopic)
@@ -199,8 +200,7 @@ namespace SoldaNia
                             FillListOfSubjects(out listofSubjects, oMessage);
                             FormChangeSubject formChangeSubject = new FormChangeSubject(oldSubject, listofSubjects);
                             formChangeSubject.ShowDialog();
-                            if (formChangeSubject.Result != oldSubject ||
-                                formChangeSubject.Result != oldConversationTopic)
+                            if (formChangeSubject.Result != oldSubject)
                             {
                                 try
                                 {
@@ -229,6 +229,7 @@ namespace SoldaNia
                                     Logger.append("ChangeSubject1:" + ex.Message, Logger.ALL);
                                 }
                             }
+                            formChangeSubject.Dispose();
                         }
                         catch(Exception ex)
                         {

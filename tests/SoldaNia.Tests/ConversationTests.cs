@@ -65,6 +65,15 @@ namespace SoldaNia.Tests
         }
 
         [Fact]
+        public void ChangeSubjectConfirmedUnchangedKeepsTheTopic()
+        {
+            Outlook.OutlookItem reply = outlook.Add("AW: Angebot 12");
+            TestOutlook.AnswerSubject("AW: Angebot 12");
+            Change("btn_ChangeSubject", reply);
+            Assert.Equal("Angebot 12", reply.ConversationTopic);
+        }
+
+        [Fact]
         public void SuggestionsAreUniqueNewestFirstAndMatchTheWordsOfTheSubject()
         {
             Outlook.OutlookItem selected = outlook.Add("AW: Müller's  Angebot");

@@ -79,7 +79,7 @@ namespace SoldaNia.Tests
         }
 
         [Fact]
-        public void GeneratorPlacesATemplatesShiftAndStopsAtAnUnknownCode()
+        public void GeneratorPlacesATemplatesShiftAndStopsAtAnUnknownCodeOrTheEndDate()
         {
             Schichtplan form = Load();
             Outlook.MAPIFolder templates = outlook.Folder(Outlook.OlDefaultFolders.olFolderDrafts).Folders.Single();
@@ -92,6 +92,10 @@ namespace SoldaNia.Tests
             List<string> said = TestOutlook.AnswerMessage(DialogResult.OK);
             TestOutlook.Call(form, "RunShiftGeneratorAsTask", new bgworkerargs { schichtmuster = "XX", start = start, end = start.AddDays(7) });
             Assert.Equal(new[] { "Die Vorlage zum Kürzel XX konnte nicht gefunden werden" }, said);
+            Assert.Empty(Calendar());
+
+            // An empty item on the end date ends the run there.
+            TestOutlook.Call(form, "RunShiftGeneratorAsTask", new bgworkerargs { schichtmuster = ",,FR", start = start, end = start.AddDays(1) });
             Assert.Empty(Calendar());
 
             // Marshal.ReleaseComObject refuses the managed stand-in after the first saved entry (README).

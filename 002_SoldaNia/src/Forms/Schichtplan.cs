@@ -289,14 +289,16 @@ namespace SoldaNia.Forms
                                     backgroundWorker.ReportProgress(0);
                                 }
                             }
+                            if (endreached) break;
                         }
                     }
                     else
                     {
+                        if (cstart >= cend) { endreached = true; break; }
                         cstart = cstart.AddDays(1);
                     }
                 }
-            } while (cstart < cend && !endreached && !parsingerrors);
+            } while (cstart <= cend && !endreached && !parsingerrors);
 
         }
 
