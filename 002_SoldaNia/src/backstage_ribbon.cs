@@ -185,7 +185,6 @@ namespace SoldaNia
                     {
                         Outlook.MailItem oMailItem = selObject as Outlook.MailItem;
                         oldSubject = oMailItem.Subject;
-                        string oldConversationTopic = oMailItem.ConversationTopic;
                         try
                         {
 
